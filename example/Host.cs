@@ -14,7 +14,12 @@ public static class Host
 
 	public static void Start()
 	{
-		Application.levels = new() { ["splash"] = () => Add<Splash>("splash"), ["menu"] = () => Add<DemoScript>("menu"), ["game"] = BuildGame };
+		Application.levels = new()
+		{
+			["splash"] = () => Add<Splash>("splash"),
+			["menu"] = () => Add<DemoScript>("menu"),
+			["game"] = BuildGame
+		};
 		Application.LoadLevel("splash");
 		Command("start");
 	}

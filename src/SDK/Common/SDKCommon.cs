@@ -25,7 +25,6 @@ namespace SDK.Common
 
 	public class SDKClientFactory
 	{
-		// Here the ad network's stand-in.
 		public static IntertitialAdClient GetIAdClient(IAdListener listener)
 		{
 			return new AdNetwork(listener);
