@@ -1,4 +1,4 @@
-// The start: plays Unity's part, builds the scenes in code and runs typed commands until the app quits.
+// The start: plays Unity's part, builds the scenes and runs typed commands until Quit.
 using System;
 using System.Linq;
 using UnityEngine;
@@ -24,7 +24,6 @@ public static class Host
 		Command("start");
 	}
 
-	// All but wait take one frame.
 	public static void Command(string line)
 	{
 		string[] words = line.Split(' ');

@@ -17,6 +17,12 @@ public class PlayerController : MonoBehaviour {
         EasyTouch.On_TouchStart += EasyTouch_On_TouchStart;
         EasyTouch.On_DragEnd += EasyTouch_On_SwipeEnd;
     }
+    void OnDisable()
+    {
+        EasyTouch.On_DragStart -= EasyTouch_On_SwipeStart;
+        EasyTouch.On_TouchStart -= EasyTouch_On_TouchStart;
+        EasyTouch.On_DragEnd -= EasyTouch_On_SwipeEnd;
+    }
     void EasyTouch_On_SwipeEnd(Gesture gesture)
     {
         if (canDrag)

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: what src/ uses, and a plain player loop. Nothing is drawn or heard.
+// Stand-in for the Unity engine: what src/ uses, and a plain player loop.
 global using Vector3 = System.Numerics.Vector3;
 using System;
 using System.Collections;
@@ -25,7 +25,6 @@ public class Object
 {
 	public string name;
 
-	// Public references to the prefab's own components point at the copy's.
 	public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 	{
 		GameObject prefab = (GameObject)original, copy = new GameObject(prefab.name);
@@ -48,7 +47,6 @@ public class Transform
 	public Vector3 position, localScale = new(1, 1, 1);
 }
 
-// A new GameObject joins the scene; the host takes prefabs out.
 public class GameObject : Object
 {
 	public Transform transform = new();
@@ -147,6 +145,7 @@ public static class Application
 	{
 		if (nextLevel != null)
 		{
+			objects.SelectMany(o => o.components).ToList().ForEach(c => c.Call("OnDisable"));
 			objects.Clear();
 			routines.Clear();
 			loadedLevelName = nextLevel;

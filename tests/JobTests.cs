@@ -6,14 +6,12 @@ using SDK.Common;
 using UnityEngine;
 using Xunit;
 
-// One class, as the tests share the engine's statics.
 public class JobTests
 {
 	StringWriter output = new();
 	GameManager game => GameManager.instance;
 	GameObject[] balls => Application.objects.Where(o => o.name == "ball").ToArray();
 
-	// Each test starts the program as README's command does.
 	public JobTests()
 	{
 		Console.SetOut(output);
@@ -23,7 +21,6 @@ public class JobTests
 
 	string Game(params string[] commands) => Type(["wait 1", "tap gamePlayOnclick", .. commands]);
 
-	// What the program printed since the last call.
 	string Type(params string[] commands)
 	{
 		Array.ForEach(commands, Host.Command);
@@ -114,8 +111,9 @@ public class JobTests
 	[Fact]
 	public void SwipeFromABallFlicksItAndFromNothingPushesNothing()
 	{
-		Assert.EndsWith("velocity Vector2 { x = 0, y = 0 }\n", Game("swipe 3 3 9 9"));
-		Assert.EndsWith("velocity Vector2 { x = 4, y = 0 }\n", Type("swipe 0 0 200 0", "swipe 0 0 200 0"));
+		Assert.EndsWith("velocity Vector2 { x = 0, y = 0 }\n", Game("tap OnReplay", "swipe 3 3 9 9"));
+		Assert.StartsWith("Vector2 { x = 0.2, y = 0 }\nscene", Type("swipe 0 0 200 0"));
+		Assert.EndsWith("velocity Vector2 { x = 4, y = 0 }\n", Type("swipe 0 0 200 0"));
 	}
 
 	[Fact]
