@@ -13,17 +13,17 @@ public class PlayerController : MonoBehaviour {
     void OnEnable()
     {
         // Subscribe at the different gestures event
-        EasyTouch.On_DragStart += EasyTouch_On_SwipeStart;
+        EasyTouch.On_DragStart += EasyTouch_On_DragStart;
         EasyTouch.On_TouchStart += EasyTouch_On_TouchStart;
-        EasyTouch.On_DragEnd += EasyTouch_On_SwipeEnd;
+        EasyTouch.On_DragEnd += EasyTouch_On_DragEnd;
     }
     void OnDisable()
     {
-        EasyTouch.On_DragStart -= EasyTouch_On_SwipeStart;
+        EasyTouch.On_DragStart -= EasyTouch_On_DragStart;
         EasyTouch.On_TouchStart -= EasyTouch_On_TouchStart;
-        EasyTouch.On_DragEnd -= EasyTouch_On_SwipeEnd;
+        EasyTouch.On_DragEnd -= EasyTouch_On_DragEnd;
     }
-    void EasyTouch_On_SwipeEnd(Gesture gesture)
+    void EasyTouch_On_DragEnd(Gesture gesture)
     {
         if (canDrag)
         {
@@ -50,7 +50,7 @@ public class PlayerController : MonoBehaviour {
             canDrag = false;
         }
     }
-    void EasyTouch_On_SwipeStart(Gesture gesture)
+    void EasyTouch_On_DragStart(Gesture gesture)
     {
         
     }
