@@ -6,13 +6,13 @@ using SDK.Common;
 using UnityEngine;
 using Xunit;
 
-public class JobTests
+public class GameTests
 {
 	StringWriter output = new();
 	GameManager game => GameManager.instance;
 	GameObject[] balls => Application.objects.Where(o => o.name == "ball").ToArray();
 
-	public JobTests()
+	public GameTests()
 	{
 		Console.SetOut(output);
 		Application.quit = false;
